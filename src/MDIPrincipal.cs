@@ -148,7 +148,7 @@ namespace QueryBuilder
             public static void ValidarSqlPorMotor(string query, TipoBDMS tipoBDMS)
             {
                 if (string.IsNullOrWhiteSpace(query))
-                    throw new Exception("El SQL está vacío.");
+                    throw new InvalidOperationException("El SQL está vacío.");
 
                 string upper = query.ToUpperInvariant();
 
@@ -159,7 +159,7 @@ namespace QueryBuilder
                 foreach (var p in peligrosos)
                 {
                     if (Regex.IsMatch(upper, @"\b" + p + @"\b"))
-                        throw new Exception($"La sentencia '{p}' no está permitida.");
+                        throw new InvalidOperationException($"La sentencia '{p}' no está permitida.");
                 }
 
                 // The engine-specific checks only catch a few common dialect mix-ups. Engines
@@ -168,24 +168,24 @@ namespace QueryBuilder
                 {
                     case TipoBDMS.SQLServer:
                         if (Regex.IsMatch(upper, @"\bLIMIT\b"))
-                            throw new Exception("SQL Server no soporta 'LIMIT'. Use TOP o OFFSET FETCH.");
+                            throw new InvalidOperationException("SQL Server no soporta 'LIMIT'. Use TOP o OFFSET FETCH.");
                         break;
 
                     case TipoBDMS.MySQL:
                         // The pattern needs the literal "GETDATE(" plus ")" with no space, so
                         // "GETDATE ()" is not caught.
                         if (Regex.IsMatch(upper, @"\bGETDATE\(\)"))
-                            throw new Exception("MySQL no soporta GETDATE(). Use NOW() o CURRENT_TIMESTAMP.");
+                            throw new InvalidOperationException("MySQL no soporta GETDATE(). Use NOW() o CURRENT_TIMESTAMP.");
                         break;
 
                     case TipoBDMS.PostgreSQL:
                         if (Regex.IsMatch(upper, @"\bTOP\b"))
-                            throw new Exception("PostgreSQL no soporta 'TOP'. Use LIMIT u OFFSET.");
+                            throw new InvalidOperationException("PostgreSQL no soporta 'TOP'. Use LIMIT u OFFSET.");
                         break;
 
                     case TipoBDMS.Oracle:
                         if (Regex.IsMatch(upper, @"\bLIMIT\b"))
-                            throw new Exception("Oracle no soporta 'LIMIT'. Use ROWNUM o FETCH FIRST.");
+                            throw new InvalidOperationException("Oracle no soporta 'LIMIT'. Use ROWNUM o FETCH FIRST.");
                         break;
                 }
             }

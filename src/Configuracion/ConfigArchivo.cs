@@ -7,14 +7,6 @@ using QueryBuilder.Utilidades;
 
 namespace QueryBuilder.Configuracion
 {
-    public enum TipoBDMS
-    {
-        SQLServer,
-        MySQL,
-        PostgreSQL,
-        Oracle
-    }
-
     public class ConfigArchivo
     {
         /// <summary>

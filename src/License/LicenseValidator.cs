@@ -144,7 +144,7 @@ namespace QueryBuilder.License
             {
                 return new LicenseValidationResult
                 {
-                    Status = license.LicenseType == "Trial" ? LicenseStatus.TrialExpired : LicenseStatus.Expired
+                    Status = license.LicenseType == "Trial" ? LicenseStatus.TrialExpired : LicenseStatus.LicenseExpired
                 };
             }
 
