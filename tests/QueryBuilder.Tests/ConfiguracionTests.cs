@@ -54,5 +54,16 @@ namespace QueryBuilder.Tests
             Assert.False(manager.ProbarConexion(out var mensaje));
             Assert.StartsWith("Error al conectar: ", mensaje);
         }
+
+        [Fact]
+        public void SqlServerSinServidor_ReportaElErrorDeConexion()
+        {
+            var manager = new ConexionManager(new ConexionConfig(TipoBDMS.SQLServer, "localhost", "sa", "qb", puerto: 14330));
+
+            Assert.False(manager.ProbarConexion(out var mensaje));
+            Assert.StartsWith("Error al conectar: ", mensaje);
+            var ex = Assert.Throws<Exception>(() => manager.ObtenerBasesDeDatos());
+            Assert.StartsWith("Error al obtener bases de datos de SQL Server: ", ex.Message);
+        }
     }
 }

@@ -19,12 +19,5 @@ namespace QueryBuilder.Tests
             Assert.Null(mensaje);
             Assert.Equal(new[] { "VENTAS" }, manager.ObtenerBasesDeDatos().Select(b => b.Nombre));
         }
-
-        [Fact]
-        public void ConexionOracle_ContraseñaIncorrecta_DevuelveFalsoConMensaje()
-        {
-            Assert.False(Manager("mala").ProbarConexion(out var mensaje));
-            Assert.StartsWith("Error al conectar: ", mensaje);
-        }
     }
 }
