@@ -23,9 +23,8 @@ namespace DevExpress.Xpo.DB
 {
     public class DBColumn
     {
-        public DBColumn(string name, string dbTypeName) { Name = name; DBTypeName = dbTypeName; }
+        public DBColumn(string name) { Name = name; }
         public string Name { get; set; }
-        public string DBTypeName { get; set; }
     }
 
     public class DBTable
@@ -50,12 +49,6 @@ namespace DevExpress.DataAccess.ConnectionParameters
     public abstract class DataConnectionParametersBase
     {
         internal abstract IDbConnection CreateConnection();
-        internal virtual IDbCommand CreateCommand(IDbConnection connection, string sql)
-        {
-            var cmd = connection.CreateCommand();
-            cmd.CommandText = sql;
-            return cmd;
-        }
         internal abstract string Quote(string name);
         // information_schema filter (on table_schema) and the SQL giving the default schema.
         internal abstract string SchemaFilter { get; }
@@ -114,7 +107,6 @@ namespace DevExpress.DataAccess.ConnectionParameters
         public OracleProviderType ProviderType { get; set; }
         internal override IDbConnection CreateConnection() => new OracleConnection(new OracleConnectionStringBuilder
         { DataSource = ServerName, UserID = UserName, Password = Password }.ConnectionString);
-        internal override IDbCommand CreateCommand(IDbConnection connection, string sql) => new OracleCommand(sql, (OracleConnection)connection);
         internal override string Quote(string name) => name;
         internal override string SchemaFilter => null;
         internal override string DefaultSchemaSql => null;
@@ -147,23 +139,26 @@ namespace DevExpress.DataAccess.Sql
 
         internal DataTable Query(IDbConnection cn, string sql, string name = null)
         {
-            using (var cmd = ConnectionParameters.CreateCommand(cn, sql))
-            using (var reader = cmd.ExecuteReader())
+            using (var cmd = cn.CreateCommand())
             {
-                var table = new DataTable(name);
-                for (int i = 0; i < reader.FieldCount; i++)
+                cmd.CommandText = sql;
+                using (var reader = cmd.ExecuteReader())
                 {
-                    string col = reader.GetName(i);
-                    for (int n = 2; col.Length > 0 && table.Columns.Contains(col); n++) col = reader.GetName(i) + n;
-                    table.Columns.Add(col, reader.GetFieldType(i));
+                    var table = new DataTable(name);
+                    for (int i = 0; i < reader.FieldCount; i++)
+                    {
+                        string col = reader.GetName(i);
+                        for (int n = 2; col.Length > 0 && table.Columns.Contains(col); n++) col = reader.GetName(i) + n;
+                        table.Columns.Add(col, reader.GetFieldType(i));
+                    }
+                    var values = new object[reader.FieldCount];
+                    while (reader.Read())
+                    {
+                        reader.GetValues(values);
+                        table.Rows.Add(values);
+                    }
+                    return table;
                 }
-                var values = new object[reader.FieldCount];
-                while (reader.Read())
-                {
-                    reader.GetValues(values);
-                    table.Rows.Add(values);
-                }
-                return table;
             }
         }
 
@@ -182,8 +177,8 @@ namespace DevExpress.DataAccess.Sql
                     ? Query(cn, "SELECT OWNER, TABLE_NAME, 'BASE TABLE' FROM ALL_TABLES ORDER BY OWNER, TABLE_NAME")
                     : Query(cn, $"SELECT table_schema, table_name, table_type FROM information_schema.tables WHERE {p.SchemaFilter} ORDER BY table_schema, table_name");
                 var columnas = oracle
-                    ? Query(cn, "SELECT OWNER, TABLE_NAME, COLUMN_NAME, DATA_TYPE FROM ALL_TAB_COLUMNS ORDER BY OWNER, TABLE_NAME, COLUMN_ID")
-                    : Query(cn, $"SELECT table_schema, table_name, column_name, data_type FROM information_schema.columns WHERE {p.SchemaFilter} ORDER BY table_schema, table_name, ordinal_position");
+                    ? Query(cn, "SELECT OWNER, TABLE_NAME, COLUMN_NAME FROM ALL_TAB_COLUMNS ORDER BY OWNER, TABLE_NAME, COLUMN_ID")
+                    : Query(cn, $"SELECT table_schema, table_name, column_name FROM information_schema.columns WHERE {p.SchemaFilter} ORDER BY table_schema, table_name, ordinal_position");
                 var sps = oracle ? new DataTable()
                     : Query(cn, $"SELECT routine_schema, routine_name FROM information_schema.routines WHERE routine_type = 'PROCEDURE' AND {p.SchemaFilter.Replace("table_schema", "routine_schema")} ORDER BY routine_schema, routine_name");
 
@@ -203,7 +198,7 @@ namespace DevExpress.DataAccess.Sql
                     lista.Add((t, Convert.ToString(r[2]).IndexOf("VIEW", StringComparison.OrdinalIgnoreCase) >= 0));
                 }
                 foreach (DataRow r in columnas.Rows)
-                    if (porNombre.TryGetValue(Nombre(r), out var t)) t.Columns.Add(new DBColumn(Convert.ToString(r[2]), Convert.ToString(r[3])));
+                    if (porNombre.TryGetValue(Nombre(r), out var t)) t.Columns.Add(new DBColumn(Convert.ToString(r[2])));
 
                 return new DBSchema(
                     lista.Where(x => !x.Vista).Select(x => x.Tabla).ToArray(),
@@ -222,7 +217,6 @@ namespace DevExpress.DataAccess.Sql
 
     public class CustomSqlQuery : SqlQuery
     {
-        public CustomSqlQuery() { }
         public CustomSqlQuery(string name, string sql) { Name = name; Sql = sql; }
         public string Sql { get; set; }
     }
@@ -230,7 +224,6 @@ namespace DevExpress.DataAccess.Sql
     /// <summary>A table (or view) and its chosen columns; no columns means all the table's columns.</summary>
     public class SelectQuery : SqlQuery
     {
-        public SelectQuery() { }
         public SelectQuery(string table, params string[] columns)
         {
             Table = table;

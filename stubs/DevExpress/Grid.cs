@@ -302,8 +302,6 @@ namespace DevExpress.XtraGrid.Columns
             get => _width;
             set { _width = value; Vista?.AplicarAnchos(); }
         }
-
-        public override string ToString() => Caption ?? FieldName;
     }
 }
 

@@ -24,11 +24,7 @@ namespace DevExpress.XtraBars
 
     public delegate void ItemClickEventHandler(object sender, ItemClickEventArgs e);
 
-    public class ItemClickEventArgs : EventArgs
-    {
-        public ItemClickEventArgs(BarItem item) { Item = item; }
-        public BarItem Item { get; }
-    }
+    public class ItemClickEventArgs : EventArgs { }
 
     public class BarItemCollection : List<BarItem> { }
 
@@ -96,7 +92,7 @@ namespace DevExpress.XtraBars
 
         protected virtual void Preparar(ToolStripItem vista) { }
 
-        internal virtual void AlHacerClic() => ItemClick?.Invoke(this, new ItemClickEventArgs(this));
+        internal virtual void AlHacerClic() => ItemClick?.Invoke(this, new ItemClickEventArgs());
     }
 
     public class BarButtonItem : BarItem { }
@@ -120,7 +116,7 @@ namespace DevExpress.XtraBars
                 if (marcado == value) return;
                 marcado = value;
                 foreach (var v in Vistas) Preparar(v);
-                CheckedChanged?.Invoke(this, new ItemClickEventArgs(this));
+                CheckedChanged?.Invoke(this, new ItemClickEventArgs());
             }
         }
 

@@ -1,7 +1,6 @@
 // Stand-in for DevExpress (not served by any registry here): the editors, labels, buttons and
 // panels of DevExpress.XtraEditors, built on the plain Windows Forms controls.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
@@ -33,41 +32,28 @@ namespace DevExpress.XtraEditors.Controls
     /// <summary>A button of a button editor; held only (the combo shows its own drop-down arrow).</summary>
     public class EditorButton
     {
-        public EditorButton(ButtonPredefines kind) { Kind = kind; }
+        public EditorButton(ButtonPredefines kind) { }
 
         public EditorButton(ButtonPredefines kind, string caption, int width, bool enabled, bool visible, bool isLeft,
             EditorButtonImageOptions imageOptions, KeyShortcut shortcut, SerializableAppearanceObject appearance,
             SerializableAppearanceObject appearanceHovered, SerializableAppearanceObject appearancePressed,
             SerializableAppearanceObject appearanceDisabled, string toolTip, object tag, object superTip, ToolTipAnchor toolTipAnchor)
-            : this(kind)
         {
-            Caption = caption;
-            Visible = visible;
-            ImageOptions = imageOptions;
         }
-
-        public ButtonPredefines Kind { get; set; }
-        public string Caption { get; set; }
-        public bool Visible { get; set; } = true;
-        public EditorButtonImageOptions ImageOptions { get; set; }
     }
 
     public class EditorButtonCollection : List<EditorButton> { }
 
     /// <summary>The items of a ComboBoxEdit: the drop-down list of its combo box.</summary>
-    public class ComboBoxItemCollection : IEnumerable
+    public class ComboBoxItemCollection
     {
         private readonly ComboBox.ObjectCollection lista;
 
         internal ComboBoxItemCollection(ComboBox combo) { lista = combo.Items; }
 
-        public int Count => lista.Count;
-        public object this[int index] => lista[index];
         public int Add(object item) => lista.Add(item);
         public void AddRange(object[] items) => lista.AddRange(items);
         public void Clear() => lista.Clear();
-        public int IndexOf(object item) => lista.IndexOf(item);
-        public IEnumerator GetEnumerator() => lista.GetEnumerator();
     }
 }
 

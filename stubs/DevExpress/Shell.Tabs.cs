@@ -12,13 +12,8 @@ namespace DevExpress.XtraTab
 
     public class TabPageChangedEventArgs : EventArgs
     {
-        public TabPageChangedEventArgs(XtraTabPage prevPage, XtraTabPage page)
-        {
-            PrevPage = prevPage;
-            Page = page;
-        }
+        public TabPageChangedEventArgs(XtraTabPage page) { Page = page; }
 
-        public XtraTabPage PrevPage { get; }
         public XtraTabPage Page { get; }
     }
 
@@ -66,9 +61,8 @@ namespace DevExpress.XtraTab
         {
             var nueva = SelectedTabPage;
             if (nueva == actual) return;
-            var anterior = actual;
             actual = nueva;
-            SelectedPageChanged?.Invoke(this, new TabPageChangedEventArgs(anterior, nueva));
+            SelectedPageChanged?.Invoke(this, new TabPageChangedEventArgs(nueva));
         }
 
         public void BeginInit() { }

@@ -58,7 +58,7 @@ namespace Oracle.ManagedDataAccess.Client
         public override void Close() => conexion.Close();
         public override void ChangeDatabase(string databaseName) => conexion.ChangeDatabase(databaseName);
         protected override DbTransaction BeginDbTransaction(IsolationLevel isolationLevel) => conexion.BeginTransaction(isolationLevel);
-        protected override DbCommand CreateDbCommand() => new OracleCommand(null, this);
+        protected override DbCommand CreateDbCommand() => new OracleCommand(string.Empty, this);
 
         protected override void Dispose(bool disposing)
         {
