@@ -209,7 +209,7 @@ namespace QueryBuilder
                 var config = ConfigArchivo.CargarConfiguracion();
 
                 // With no saved configuration there is no connection to use, so every group that
-                // needs one stays disabled. Only the Configuración page stays usable.
+                // needs one stays disabled until the configuration dialog saves one.
                 if (config == null)
                 {
                     // No existe ninguna configuración
@@ -227,11 +227,11 @@ namespace QueryBuilder
 
                     // Abrir formulario de configuración directamente
                     var frmConfig = new frmConfiguracion();
-                    // The ribbon is not re-enabled after this dialog closes. A connection
-                    // configured here becomes usable only after the form loads again.
-                    frmConfig.ShowDialog();
+                    if (frmConfig.ShowDialog() == DialogResult.OK)
+                        config = ConfigArchivo.CargarConfiguracion();
                 }
-                else
+
+                if (config != null)
                 {
                     // Existe configuración, continuar con el flujo normal
                     var frmBasesDatos = new frmBasesDatos();
@@ -710,7 +710,8 @@ namespace QueryBuilder
                 FormatoTipoDatosColumnas(this.dgvResultadoSource);
 
                 // Formatos condicionales condicional
-                AplicarFormatoCondicional(this.dgvResultadoSource);
+                if (this.chtFormatoCondicional.Checked)
+                    AplicarFormatoCondicional(this.dgvResultadoSource);
 
                 // The elapsed time covers the fetch plus grid sizing and formatting, not only
                 // database time.
@@ -1032,10 +1033,10 @@ namespace QueryBuilder
                 this.dgvResultadoSource.ClearSelection();
 
                 // Eliminar query y esquema cacheado
+                _schemaCache = null;
                 if (_sqlDataSource.Queries.Count > 0)
                 {
                     _sqlDataSource.Queries.Clear();
-                    _schemaCache = null;
                 }
 
                 // Restablecer estados de controles

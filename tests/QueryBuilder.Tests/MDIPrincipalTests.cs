@@ -90,7 +90,7 @@ namespace QueryBuilder.Tests
             using (var form = Conectar(TipoBDMS.Oracle, "localhost:5432/qb_oracle", "VENTAS"))
             {
                 var esquema = (DBSchema)Llamar(form, "ObtenerSchema", Origen(form).Connection, true);
-                Assert.NotEmpty(esquema.Tables);
+                Assert.DoesNotContain("COMPRAS.PROVEEDORES", esquema.Tables.Select(t => t.Name));
                 Assert.All(esquema.Tables, t => Assert.StartsWith("VENTAS.", t.Name));
 
                 Origen(form).Queries.Add(new SelectQuery(esquema.Tables.First(t => t.Name == "VENTAS.VENTAS").Name));
@@ -125,6 +125,9 @@ namespace QueryBuilder.Tests
 
                 interruptor.Checked = false;
                 Assert.Empty(Vista(form).FormatRules);
+                // Running the query again while the switch is off paints no rules.
+                Llamar(form, "obtenerResultado");
+                Assert.Empty(Vista(form).FormatRules);
                 interruptor.Checked = true;
                 Assert.NotEmpty(Vista(form).FormatRules);
 
@@ -132,6 +135,15 @@ namespace QueryBuilder.Tests
                 Assert.Empty(Origen(form).Queries);
                 Assert.Empty(Vista(form).Columns);
                 Assert.Equal("Registros totales:", Campo<BarStaticItem>(form, "lblNumRegistros").Caption);
+
+                // Changing database with no query (CambiarDeDB: a reset, then a new source) drops
+                // the cached tables of the old database.
+                Llamar(form, "ObtenerSchema", Origen(form).Connection, true);
+                Llamar(form, "ResetearPantalla");
+                var inventario = new ConexionManager(new ConexionConfig(TipoBDMS.MySQL, "localhost", "qb", "qb")) { BDSeleccionada = "qb_inventario" };
+                typeof(MDIPrincipal).GetField("_sqlDataSource", Privado).SetValue(form, Llamar(form, "CrearSqlDataSource", inventario));
+                var esquema = (DBSchema)Llamar(form, "ObtenerSchema", Origen(form).Connection, true);
+                Assert.Equal(new[] { "productos" }, esquema.Tables.Select(t => t.Name));
             }
         }
 
@@ -153,6 +165,7 @@ namespace QueryBuilder.Tests
 
                 Campo<ComboBoxEdit>(form, "cboAgregado").EditValue = DashboardChartOptions.AggregateType.Count;
                 Assert.Equal("Total: 5", grafico.Legend.CustomItems.Last().Text);
+                Assert.Single(grafico.Series);
 
                 Campo<ComboBoxEdit>(form, "cboChartTipo").EditValue = DashboardChartOptions.ChartType.Pie;
                 Assert.Null(grafico.Diagram);

@@ -17,7 +17,7 @@ namespace QueryBuilder.Tests
 
             Assert.True(manager.ProbarConexion(out var mensaje), mensaje);
             Assert.Null(mensaje);
-            Assert.Equal(new[] { "VENTAS" }, manager.ObtenerBasesDeDatos().Select(b => b.Nombre));
+            Assert.Equal(new[] { "COMPRAS", "VENTAS" }, manager.ObtenerBasesDeDatos().Select(b => b.Nombre));
         }
     }
 }
