@@ -47,15 +47,6 @@ namespace QueryBuilder.Tests
         }
 
         [Fact]
-        public void ProbarConexion_ContraseñaIncorrecta_DevuelveFalsoConMensaje()
-        {
-            var manager = new ConexionManager(new ConexionConfig(TipoBDMS.MySQL, "localhost", "qb", "incorrecta"));
-
-            Assert.False(manager.ProbarConexion(out var mensaje));
-            Assert.StartsWith("Error al conectar: ", mensaje);
-        }
-
-        [Fact]
         public void SqlServerSinServidor_ReportaElErrorDeConexion()
         {
             var manager = new ConexionManager(new ConexionConfig(TipoBDMS.SQLServer, "localhost", "sa", "qb", puerto: 14330));

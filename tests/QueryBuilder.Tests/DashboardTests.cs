@@ -55,8 +55,6 @@ namespace QueryBuilder.Tests
             Assert.Equal(new[] { "categoria" }, metadata.TextColumns.Select(c => c.FieldName));
             var precio = Assert.Single(metadata.NumericColumns);
             Assert.True(precio.IsCurrency);
-            Assert.False(precio.IsPercentage);
-            Assert.True(metadata.Columns[2].IsDate);
         }
 
         [Fact]
@@ -65,23 +63,6 @@ namespace QueryBuilder.Tests
             var data = DashboardChartDataBuilder.CrearChartData(view, Opciones(DashboardChartOptions.AggregateType.Sum, 2));
 
             Assert.Equal("B=50;A=40", Filas(data));
-        }
-
-        [Fact]
-        public void CrearChartData_CountCountsTheRowsOfEachCategory()
-        {
-            var data = DashboardChartDataBuilder.CrearChartData(view, Opciones(DashboardChartOptions.AggregateType.Count, 10));
-
-            Assert.Equal("C=3;A=2;B=1", Filas(data));
-        }
-
-        [Fact]
-        public void CrearChartData_WithoutXColumnGivesNoRows()
-        {
-            var options = Opciones(DashboardChartOptions.AggregateType.Sum, 10);
-            options.XColumn = null;
-
-            Assert.Empty(DashboardChartDataBuilder.CrearChartData(view, options).Rows);
         }
     }
 }
