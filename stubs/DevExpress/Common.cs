@@ -1,5 +1,8 @@
 // Stand-in for DevExpress (not served by any registry here): the shared look types of
-// DevExpress.Utils and the base form and message box of DevExpress.XtraEditors.
+// DevExpress.Utils, a collection that tells its owner of every change, and the base form and
+// message box of DevExpress.XtraEditors.
+using System;
+using System.Collections.ObjectModel;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -14,6 +17,16 @@ namespace DevExpress.Utils
     public enum FormatType { None, Numeric, DateTime, Custom }
 
     public enum ToolTipAnchor { Default, Object, Cursor }
+
+    /// <summary>A Collection that tells its owner about every change.</summary>
+    public class ColeccionAvisada<T> : Collection<T>
+    {
+        internal Action Cambio;
+        protected override void InsertItem(int index, T item) { base.InsertItem(index, item); Cambio?.Invoke(); }
+        protected override void SetItem(int index, T item) { base.SetItem(index, item); Cambio?.Invoke(); }
+        protected override void RemoveItem(int index) { base.RemoveItem(index); Cambio?.Invoke(); }
+        protected override void ClearItems() { base.ClearItems(); Cambio?.Invoke(); }
+    }
 
     /// <summary>How a value is shown: FormatString applied through string.Format("{0:...}").</summary>
     public class FormatInfo

@@ -4,7 +4,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Drawing;
 using System.IO;
@@ -70,16 +69,6 @@ namespace DevExpress.XtraGrid
     {
         public GridColumn Column { get; set; }
         public FormatConditionRuleBase Rule { get; set; }
-    }
-
-    /// <summary>A Collection that tells its owner about every change.</summary>
-    public class ColeccionAvisada<T> : Collection<T>
-    {
-        internal Action Cambio;
-        protected override void InsertItem(int index, T item) { base.InsertItem(index, item); Cambio?.Invoke(); }
-        protected override void SetItem(int index, T item) { base.SetItem(index, item); Cambio?.Invoke(); }
-        protected override void RemoveItem(int index) { base.RemoveItem(index); Cambio?.Invoke(); }
-        protected override void ClearItems() { base.ClearItems(); Cambio?.Invoke(); }
     }
 
     public class EmbeddedNavigator
