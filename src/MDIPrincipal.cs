@@ -152,7 +152,8 @@ namespace QueryBuilder
                 string upper = query.ToUpperInvariant();
 
                 // Palabras peligrosas comunes a todos
-                string[] peligrosos = { "DELETE", "UPDATE", "INSERT", "DROP", "TRUNCATE", "ALTER" };
+                string[] peligrosos = { "DELETE", "UPDATE", "INSERT", "DROP", "TRUNCATE", "ALTER",
+                                        "MERGE", "CREATE", "INTO", "EXEC", "EXECUTE", "CALL", "GRANT", "REVOKE" };
                 // \b stops a match inside a longer identifier: "INSERTED" contains INSERT but has
                 // no word boundary after it, so it is allowed.
                 foreach (var p in peligrosos)

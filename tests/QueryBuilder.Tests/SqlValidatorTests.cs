@@ -7,10 +7,16 @@ namespace QueryBuilder.Tests
 {
     public class SqlValidatorTests
     {
-        [Fact]
-        public void RechazaSentenciaPeligrosa()
+        [Theory]
+        [InlineData("DELETE FROM ventas")]
+        [InlineData("EXEC sp_limpiar_ventas")]
+        [InlineData("CALL limpiar_ventas()")]
+        [InlineData("CREATE TABLE copia AS SELECT * FROM ventas")]
+        [InlineData("GRANT SELECT ON ventas TO PUBLIC")]
+        [InlineData("SELECT * INTO copia FROM ventas")]
+        public void RechazaSentenciaPeligrosa(string sql)
         {
-            Assert.Throws<InvalidOperationException>(() => SqlValidator.ValidarSqlPorMotor("DELETE FROM ventas", TipoBDMS.MySQL));
+            Assert.Throws<InvalidOperationException>(() => SqlValidator.ValidarSqlPorMotor(sql, TipoBDMS.MySQL));
         }
 
         [Fact]
