@@ -1,4 +1,5 @@
 using System.Data;
+using System.Linq;
 using DevExpress.XtraCharts;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
@@ -43,6 +44,21 @@ namespace QueryBuilder.Tests
 
             Assert.False(chart.Visible);
             Assert.Empty(chart.Series);
+        }
+
+        [Fact]
+        public void ConstruirChart_ConteoSinColumnaY_CuentaLasFilasDeCadaCategoria()
+        {
+            var chart = new ChartControl();
+            var opciones = Opciones();
+            opciones.YColumn = null;
+            opciones.Aggregate = DashboardChartOptions.AggregateType.Count;
+
+            DashboardChartBuilder.ConstruirChart(chart, VistaConVentas(Ventas), opciones);
+
+            Assert.True(chart.Visible);
+            Assert.Equal("Total: 4", chart.Legend.CustomItems.Last().Text);
+            Assert.Equal("categoria", ((XYDiagram)chart.Diagram).AxisX.Title.Text);
         }
     }
 }

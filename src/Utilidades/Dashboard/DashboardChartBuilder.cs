@@ -399,8 +399,8 @@ namespace QueryBuilder.Utilidades.Dashboard
                 diagram.AxisX.Thickness = 1;
                 diagram.AxisY.Thickness = 1;
 
-                // X and Y columns must both be set here; a null one throws on FieldName.
-                diagram.AxisY.Title.Text = options.YColumn.FieldName;
+                // A count needs no Y column, so the Y title is then left empty.
+                diagram.AxisY.Title.Text = options.YColumn?.FieldName;
                 diagram.AxisX.Title.Text = options.XColumn.FieldName;
 
                 diagram.AxisX.Title.Visibility = DevExpress.Utils.DefaultBoolean.True;

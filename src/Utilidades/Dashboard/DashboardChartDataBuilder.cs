@@ -14,7 +14,8 @@ namespace QueryBuilder.Utilidades.Dashboard
         /// <summary>
         /// Groups the view's rows by the X column and aggregates the Y column, largest value first
         /// and at most Top rows. Count counts the rows of each category; the other aggregates skip
-        /// null values. Without an X or Y column the table has no rows.
+        /// null values. Without an X column, or a Y column for any aggregate but Count, the table has
+        /// no rows.
         /// </summary>
         public static DataTable CrearChartData(GridView view, DashboardChartOptions options)
         {
@@ -22,7 +23,8 @@ namespace QueryBuilder.Utilidades.Dashboard
             data.Columns.Add("Categoria", typeof(string));
             data.Columns.Add("Valor", typeof(decimal));
 
-            if (view == null || options?.XColumn == null || options.YColumn == null)
+            if (view == null || options?.XColumn == null
+                || (options.YColumn == null && options.Aggregate != DashboardChartOptions.AggregateType.Count))
                 return data;
 
             var grupos = new Dictionary<string, List<object>>();
@@ -34,7 +36,7 @@ namespace QueryBuilder.Utilidades.Dashboard
                 if (!grupos.TryGetValue(categoria, out var valores))
                     grupos[categoria] = valores = new List<object>();
 
-                valores.Add(view.GetRowCellValue(fila, options.YColumn.FieldName));
+                valores.Add(options.YColumn == null ? null : view.GetRowCellValue(fila, options.YColumn.FieldName));
             }
 
             var resultado = grupos
