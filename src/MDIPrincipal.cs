@@ -292,14 +292,14 @@ namespace QueryBuilder
 
         private void btnConfigurarServidor_ItemClick(object sender, ItemClickEventArgs e)
         {
-            var frmConfig = new frmConfiguracion();
-            frmConfig.ShowDialog();
+            using (var frmConfig = new frmConfiguracion())
+                frmConfig.ShowDialog();
         }
 
         private void btnAcercaDe_ItemClick(object sender, ItemClickEventArgs e)
         {
-            var form = new frmAcercaDeLicencia();
-            form.ShowDialog();
+            using (var form = new frmAcercaDeLicencia())
+                form.ShowDialog();
         }
 
         private void btnNuevaConsulta_ItemClick(object sender, ItemClickEventArgs e)

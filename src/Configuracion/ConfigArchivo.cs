@@ -93,7 +93,7 @@ namespace QueryBuilder.Configuracion
                     Contraseña = obj.Contraseña,
                     BaseDeDatos = obj.BaseDeDatos,
                     Puerto = obj.Puerto,
-                    Idioma = obj.Idioma ?? "es-MX"
+                    Idioma = (string)obj.Idioma ?? "es-MX"
                 };
             }
             catch (Exception ex)

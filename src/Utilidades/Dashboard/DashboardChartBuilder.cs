@@ -12,6 +12,12 @@ namespace QueryBuilder.Utilidades.Dashboard
     /// </summary>
     public static class DashboardChartBuilder
     {
+        // Shared by every rebuild, so the legend items and titles that each rebuild clears leave
+        // no font behind.
+        private static readonly System.Drawing.Font FuenteLeyenda = new System.Drawing.Font("Segoe UI", 9);
+        private static readonly System.Drawing.Font FuenteTotal = new System.Drawing.Font("Segoe UI", 9, System.Drawing.FontStyle.Bold);
+        private static readonly System.Drawing.Font FuenteTitulo = new System.Drawing.Font("Segoe UI", 18, System.Drawing.FontStyle.Regular);
+
         /// <summary>
         /// Rebuilds the chart from the grid view on each call: series, legend items and titles are
         /// cleared first, so repeated calls do not accumulate.
@@ -296,7 +302,7 @@ namespace QueryBuilder.Utilidades.Dashboard
                 var item = new CustomLegendItem
                 {
                     Text = $"{categoria}: {FormatearValor(valor, format)}",
-                    Font = new System.Drawing.Font("Segoe UI", 9),
+                    Font = FuenteLeyenda,
                     MarkerVisible = false
                 };
 
@@ -314,7 +320,7 @@ namespace QueryBuilder.Utilidades.Dashboard
             var total = new CustomLegendItem
             {
                 Text = $"Total: {totalTexto}",
-                Font = new System.Drawing.Font("Segoe UI", 9, System.Drawing.FontStyle.Bold),
+                Font = FuenteTotal,
                 MarkerVisible = false
             };
 
@@ -366,7 +372,7 @@ namespace QueryBuilder.Utilidades.Dashboard
             var title = new ChartTitle
             {
                 Text = "Análisis Visual",
-                Font = new System.Drawing.Font("Segoe UI", 18, System.Drawing.FontStyle.Regular)
+                Font = FuenteTitulo
             };
 
             chart.Titles.Add(title);
