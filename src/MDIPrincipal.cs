@@ -227,15 +227,15 @@ namespace QueryBuilder
                         MessageBoxButtons.OK, MessageBoxIcon.Information);
 
                     // Abrir formulario de configuración directamente
-                    var frmConfig = new frmConfiguracion();
-                    if (frmConfig.ShowDialog() == DialogResult.OK)
-                        config = ConfigArchivo.CargarConfiguracion();
+                    using (var frmConfig = new frmConfiguracion())
+                        if (frmConfig.ShowDialog() == DialogResult.OK)
+                            config = ConfigArchivo.CargarConfiguracion();
                 }
 
                 if (config != null)
+                using (var frmBasesDatos = new frmBasesDatos())
                 {
                     // Existe configuración, continuar con el flujo normal
-                    var frmBasesDatos = new frmBasesDatos();
                     frmBasesDatos.ShowDialog();
 
                     // accion is true only when the user accepted a database in the dialog.
