@@ -60,7 +60,7 @@ namespace QueryBuilder.Formularios
             }
             catch (Exception)
             {
-                // PLAN B: Si no hay programa de correo configurado
+                // Si no hay programa de correo configurado
                 Clipboard.SetText(email);
 
                 XtraMessageBox.Show(
@@ -79,11 +79,11 @@ namespace QueryBuilder.Formularios
         private void CargarInformacionLicencia()
         {
             var licenseService = new LicenseService();
-            var familyDecision = licenseService.Validate();
+            var resultado = licenseService.Validate();
             var licenseInfo = LicenseStorage.LoadLicense();
 
             lblVersionApp.Text = Application.ProductVersion;
-            lblEstadoLicencia.Text = LicenseManagerStatus.GetMessageLicense(familyDecision);
+            lblEstadoLicencia.Text = LicenseManagerStatus.GetMessageLicense(resultado);
             // The trial check is an exact, case-sensitive comparison with "Trial". A null license
             // counts as not trial, so it shows "N/A" here and "Licencia anual" for the type.
             lblNombreClienteLicencia.Text = licenseInfo?.LicenseType == "Trial" ? "Versión de prueba" : (licenseInfo?.CustomerName ?? "N/A");
@@ -94,13 +94,13 @@ namespace QueryBuilder.Formularios
             lblFechaInstalacionLicencia.Text = licenseInfo?.InstallDate.ToString("dd/MM/yyyy");
             lblFechaExpiraLicencia.Text = licenseInfo?.ExpirationDate.ToString("dd/MM/yyyy");
             // Negative days are clamped, so a license expired 5 days ago (-5) shows "0".
-            lblDiasRestantesLicencia.Text = Math.Max(0, familyDecision.DaysRemaining).ToString();
-            lblEstadoLicencia.ForeColor = GetColor(familyDecision.Status);
+            lblDiasRestantesLicencia.Text = Math.Max(0, resultado.DaysRemaining).ToString();
+            lblEstadoLicencia.ForeColor = GetColor(resultado.Status);
             // Trial states, whether valid or expired, offer activation and an expired license
             // offers renewal. Any other status, including Valid, shows "Reactivar licencia".
-            btnActivarLicencia.Text = familyDecision.Status == LicenseStatus.TrialValid || familyDecision.Status == LicenseStatus.TrialExpired
+            btnActivarLicencia.Text = resultado.Status == LicenseStatus.TrialValid || resultado.Status == LicenseStatus.TrialExpired
                 ? "Activar licencia"
-                : familyDecision.Status == LicenseStatus.LicenseExpired
+                : resultado.Status == LicenseStatus.LicenseExpired
                     ? "Renovar licencia"
                     : "Reactivar licencia";
         }
