@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using System.Linq;
-using System.Windows.Forms;
 using DevExpress.XtraCharts;
 using DevExpress.XtraGrid.Views.Grid;
 
@@ -286,13 +285,13 @@ namespace QueryBuilder.Utilidades.Dashboard
         /// custom items.
         /// </summary>
         private static void ConfigurarLeyenda(ChartControl chart,
-                                              System.Data.DataTable data,
+                                              DataTable data,
                                               string format,
                                               string totalTexto)
         {
             chart.Legend.CustomItems.Clear();
 
-            foreach (System.Data.DataRow row in data.Rows)
+            foreach (DataRow row in data.Rows)
             {
                 // A null category is printed as empty text; a DBNull value becomes an empty string
                 // through ToString.
@@ -399,7 +398,6 @@ namespace QueryBuilder.Utilidades.Dashboard
                 diagram.AxisX.Label.ResolveOverlappingOptions.AllowRotate = true;
                 diagram.AxisX.Label.ResolveOverlappingOptions.AllowHide = true;
                 diagram.AxisX.Label.ResolveOverlappingOptions.AllowStagger = true;
-                diagram.AxisX.Label.ResolveOverlappingOptions.AllowRotate = true;
 
                 diagram.Margins.Bottom = 20;
                 diagram.AxisX.Thickness = 1;
