@@ -42,7 +42,7 @@ namespace QueryBuilder
         private DashboardChartOptions _dashboardOptions;
         private DashboardMetadata _dashboardMetadata;
 
-        private bool _initColtrolsDashboard = false;
+        private bool _initControlsDashboard = false;
 
         private System.ComponentModel.IContainer components = null;
         private DevExpress.XtraBars.Ribbon.RibbonControl rcPrincipal;
@@ -104,7 +104,7 @@ namespace QueryBuilder
         private DevExpress.XtraLayout.LayoutControlItem layoutPnlRegistros;
         private DevExpress.XtraLayout.LayoutControlItem layoutPnlColumnas;
         private DevExpress.XtraLayout.LayoutControlItem layoutPnlNumericas;
-        private DevExpress.XtraLayout.LayoutControlItem layoutPnlFechas;
+        private DevExpress.XtraLayout.LayoutControlItem layoutPnlAgrupaciones;
         private DevExpress.XtraLayout.LayoutControlGroup layoutKpiGroup;
         private DevExpress.XtraLayout.SimpleSeparator simpleSeparator1;
         private DevExpress.XtraCharts.ChartControl chartPrincipal;
@@ -907,15 +907,15 @@ namespace QueryBuilder
                         col.ColumnType == typeof(double) ||
                         col.ColumnType == typeof(int))
                     {
-                        var gql = new GridFormatRule();
-                        var gh = new FormatConditionRuleDataBar();
+                        var regla = new GridFormatRule();
+                        var barraDatos = new FormatConditionRuleDataBar();
 
-                        gh.PredefinedName = "Green Gradient";
+                        barraDatos.PredefinedName = "Green Gradient";
 
-                        gql.Column = col;
-                        gql.Rule = gh;
+                        regla.Column = col;
+                        regla.Rule = barraDatos;
 
-                        view.FormatRules.Add(gql);
+                        view.FormatRules.Add(regla);
                     }
                 }
 
@@ -925,20 +925,20 @@ namespace QueryBuilder
                     fieldName.Contains("percent") ||
                     fieldName.Contains("%"))
                 {
-                    var gql = new GridFormatRule();
+                    var regla = new GridFormatRule();
 
-                    var gh = new FormatConditionRuleIconSet();
+                    var iconos = new FormatConditionRuleIconSet();
 
-                    gql.Column = col;
-                    gql.Rule = gh;
+                    regla.Column = col;
+                    regla.Rule = iconos;
 
-                    view.FormatRules.Add(gql);
+                    view.FormatRules.Add(regla);
                 }
 
                 // Fechas vencidas
                 if (col.ColumnType == typeof(DateTime))
                 {
-                    var gql = new GridFormatRule();
+                    var regla = new GridFormatRule();
 
                     var cond = new FormatConditionRuleExpression();
 
@@ -952,10 +952,10 @@ namespace QueryBuilder
                     cond.Appearance.Options.UseBackColor = true;
                     cond.Appearance.Options.UseForeColor = true;
 
-                    gql.Column = col;
-                    gql.Rule = cond;
+                    regla.Column = col;
+                    regla.Rule = cond;
 
-                    view.FormatRules.Add(gql);
+                    view.FormatRules.Add(regla);
                 }
 
                 // Números negativos
@@ -964,7 +964,7 @@ namespace QueryBuilder
                     col.ColumnType == typeof(double) ||
                     col.ColumnType == typeof(int))
                 {
-                    var gql = new GridFormatRule();
+                    var regla = new GridFormatRule();
 
                     var cond = new FormatConditionRuleExpression();
 
@@ -973,10 +973,10 @@ namespace QueryBuilder
                     cond.Appearance.ForeColor = Color.Red;
                     cond.Appearance.Options.UseForeColor = true;
 
-                    gql.Column = col;
-                    gql.Rule = cond;
+                    regla.Column = col;
+                    regla.Rule = cond;
 
-                    view.FormatRules.Add(gql);
+                    view.FormatRules.Add(regla);
                 }
             }
         }
@@ -1348,7 +1348,7 @@ namespace QueryBuilder
                 return;
             }
 
-            this._initColtrolsDashboard = true;
+            this._initControlsDashboard = true;
             this.layoutControl2.SuspendLayout();
             try
             {
@@ -1393,7 +1393,7 @@ namespace QueryBuilder
             finally
             {
                 this.layoutControl2.ResumeLayout();
-                this._initColtrolsDashboard = false;
+                this._initControlsDashboard = false;
             }
         }
 
@@ -1434,7 +1434,7 @@ namespace QueryBuilder
         /// </summary>
         private void CombosDashboard_EditValueChanged(object sender, EventArgs e)
         {
-            if (this._initColtrolsDashboard == true)
+            if (this._initControlsDashboard)
             {
                 return;
             }
@@ -1581,7 +1581,7 @@ namespace QueryBuilder
             this.layoutPnlRegistros = new DevExpress.XtraLayout.LayoutControlItem();
             this.layoutPnlColumnas = new DevExpress.XtraLayout.LayoutControlItem();
             this.layoutPnlNumericas = new DevExpress.XtraLayout.LayoutControlItem();
-            this.layoutPnlFechas = new DevExpress.XtraLayout.LayoutControlItem();
+            this.layoutPnlAgrupaciones = new DevExpress.XtraLayout.LayoutControlItem();
             this.simpleSeparator1 = new DevExpress.XtraLayout.SimpleSeparator();
             this.layoutChartControl = new DevExpress.XtraLayout.LayoutControlItem();
             this.layoutChartOptions = new DevExpress.XtraLayout.LayoutControlItem();
@@ -1630,7 +1630,7 @@ namespace QueryBuilder
             ((System.ComponentModel.ISupportInitialize)(this.layoutPnlRegistros)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.layoutPnlColumnas)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.layoutPnlNumericas)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.layoutPnlFechas)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.layoutPnlAgrupaciones)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.simpleSeparator1)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.layoutChartControl)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.layoutChartOptions)).BeginInit();
@@ -2515,7 +2515,7 @@ namespace QueryBuilder
             this.layoutPnlRegistros,
             this.layoutPnlColumnas,
             this.layoutPnlNumericas,
-            this.layoutPnlFechas});
+            this.layoutPnlAgrupaciones});
             this.layoutKpiGroup.Location = new System.Drawing.Point(0, 0);
             this.layoutKpiGroup.Name = "layoutKpiGroup";
             this.layoutKpiGroup.Padding = new DevExpress.XtraLayout.Utils.Padding(30, 0, 30, 0);
@@ -2561,18 +2561,18 @@ namespace QueryBuilder
             this.layoutPnlNumericas.TextSize = new System.Drawing.Size(0, 0);
             this.layoutPnlNumericas.TextVisible = false;
             // 
-            // layoutPnlFechas
+            // layoutPnlAgrupaciones
             // 
-            this.layoutPnlFechas.Control = this.pnlAgrupaciones;
-            this.layoutPnlFechas.Location = new System.Drawing.Point(1092, 0);
-            this.layoutPnlFechas.MaxSize = new System.Drawing.Size(0, 111);
-            this.layoutPnlFechas.MinSize = new System.Drawing.Size(175, 111);
-            this.layoutPnlFechas.Name = "layoutPnlFechas";
-            this.layoutPnlFechas.Padding = new DevExpress.XtraLayout.Utils.Padding(5, 0, 5, 0);
-            this.layoutPnlFechas.Size = new System.Drawing.Size(380, 111);
-            this.layoutPnlFechas.SizeConstraintsType = DevExpress.XtraLayout.SizeConstraintsType.Custom;
-            this.layoutPnlFechas.TextSize = new System.Drawing.Size(0, 0);
-            this.layoutPnlFechas.TextVisible = false;
+            this.layoutPnlAgrupaciones.Control = this.pnlAgrupaciones;
+            this.layoutPnlAgrupaciones.Location = new System.Drawing.Point(1092, 0);
+            this.layoutPnlAgrupaciones.MaxSize = new System.Drawing.Size(0, 111);
+            this.layoutPnlAgrupaciones.MinSize = new System.Drawing.Size(175, 111);
+            this.layoutPnlAgrupaciones.Name = "layoutPnlAgrupaciones";
+            this.layoutPnlAgrupaciones.Padding = new DevExpress.XtraLayout.Utils.Padding(5, 0, 5, 0);
+            this.layoutPnlAgrupaciones.Size = new System.Drawing.Size(380, 111);
+            this.layoutPnlAgrupaciones.SizeConstraintsType = DevExpress.XtraLayout.SizeConstraintsType.Custom;
+            this.layoutPnlAgrupaciones.TextSize = new System.Drawing.Size(0, 0);
+            this.layoutPnlAgrupaciones.TextVisible = false;
             // 
             // simpleSeparator1
             // 
@@ -2681,7 +2681,7 @@ namespace QueryBuilder
             ((System.ComponentModel.ISupportInitialize)(this.layoutPnlRegistros)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.layoutPnlColumnas)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.layoutPnlNumericas)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.layoutPnlFechas)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.layoutPnlAgrupaciones)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.simpleSeparator1)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.layoutChartControl)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.layoutChartOptions)).EndInit();
