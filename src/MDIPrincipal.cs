@@ -451,14 +451,12 @@ namespace QueryBuilder
                         conexionActual.configuracion.Puerto > 0 ? conexionActual.configuracion.Puerto : ConexionConfig.PuertoPorDefecto(TipoBDMS.MySQL)));
 
                 case TipoBDMS.PostgreSQL:
-                    string servidor = conexionActual.configuracion.Servidor;
-                    string bd = conexionActual.BDSeleccionada;
-                    string user = conexionActual.configuracion.Usuario;
-                    string password = conexionActual.configuracion.Contraseña;
                     return new SqlDataSource(new PostgreSqlConnectionParameters(
-                        servidor,
+                        conexionActual.configuracion.Servidor,
                         conexionActual.configuracion.Puerto > 0 ? conexionActual.configuracion.Puerto : ConexionConfig.PuertoPorDefecto(TipoBDMS.PostgreSQL),
-                        bd, user, password));
+                        conexionActual.BDSeleccionada,
+                        conexionActual.configuracion.Usuario,
+                        conexionActual.configuracion.Contraseña));
 
                 case TipoBDMS.Oracle:
                     // Oracle takes no database name here. The schema chosen by the user is applied
@@ -489,13 +487,13 @@ namespace QueryBuilder
             {
                 if (ConexionManager.GlobalManager.ConexionActual == null)
                 {
-                    DevExpress.XtraEditors.XtraMessageBox.Show($"No hay una conexión activa.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    DevExpress.XtraEditors.XtraMessageBox.Show("No hay una conexión activa.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
                 }
 
                 if (_sqlDataSource == null)
                 {
-                    DevExpress.XtraEditors.XtraMessageBox.Show($"El origen de datos no está inicializado o no tiene una conexión configurada.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    DevExpress.XtraEditors.XtraMessageBox.Show("El origen de datos no está inicializado o no tiene una conexión configurada.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     return;
                 }
 
@@ -569,7 +567,7 @@ namespace QueryBuilder
             // unfiltered cache is returned.
             if (this.tipoBDMS == TipoBDMS.Oracle)
             {
-                var esquemaOracle = QueryBuilder.Configuracion.ConexionManager.GlobalManager.ConexionActual?.BDSeleccionada;
+                var esquemaOracle = ConexionManager.GlobalManager.ConexionActual?.BDSeleccionada;
                 if (string.IsNullOrWhiteSpace(esquemaOracle))
                 {
                     return _schemaCache;
@@ -698,7 +696,7 @@ namespace QueryBuilder
                 _sqlDataSource.RebuildResultSchema();
                 _sqlDataSource.Fill();
 
-                // Asignar resultado al control de grann
+                // Asignar resultado al control de grid
                 dgvResultado.DataSource = _sqlDataSource.Result;
                 // DataMember must equal the query name because the data source's Result is keyed
                 // by query name.
